@@ -1,0 +1,41 @@
+using CRMExam.Database;
+using System;
+using System.Configuration;
+using System.Web.Http;
+
+namespace CRMExam.Controllers
+{
+    public class InvitationController : ApiController
+    {
+        public IHttpActionResult Get(string id)
+        {
+            if (id == "password")
+            {
+                try
+                {
+                    Guid g = Guid.NewGuid();
+                    using (CRMExam1Entities ex = new CRMExam1Entities())
+                    {
+                        ex.InvitedUsers.Add(new InvitedUser() { Id = g });
+                        ex.SaveChanges();
+                    }
+
+                    var invite = new UserInvitation()
+                    {
+                        Message = "We welcome you to register as a new user, just paste the link url into a browser",
+                        Url = ConfigurationManager.AppSettings["HostServer"] + "/InviteUser/Invite/" + g.ToString()
+                    };
+                    return Ok(invite);
+                }
+                catch (Exception)
+                {
+                    return NotFound();
+                }
+            }
+            else
+            {
+                return NotFound();
+            }
+        }
+    }
+}

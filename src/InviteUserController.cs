@@ -1,0 +1,30 @@
+using CRMExam.Database;
+using CRMExam.Models;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace CRMExam.Controllers
+{
+    public class InviteUserController : Controller
+    {
+        [AllowAnonymous]
+        public ActionResult Invite(Guid id)
+        {
+            RegisterViewModel model = new RegisterViewModel();
+            using (var c = new CRMExam1Entities())
+            {
+                var user = c.InvitedUsers.FirstOrDefault(i => i.Id == id);
+                if (user != null)
+                {
+                    model.Guid = id;
+                    model.CustomerId = user.CustomerId.Value;
+                    return View(model);
+                }
+                else
+                    return Redirect("http://www.google.com");
+            }
+        }
+    }
+}
