@@ -81,7 +81,7 @@ namespace CRMExam.Controllers
             
               // Only the seven copied fields are changed by this save.
               db.SaveChanges();
-              return RedirectToAction("Details", model.Id).Success("Huge success!");
+              return RedirectToAction("Details", new { id = model.Id }).Success("Huge success!");
             
             
         }

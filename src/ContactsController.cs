@@ -63,9 +63,30 @@ namespace CRMExam.Controllers
 
         public ActionResult Edit(Guid guid)
         {
+            var currentUser = User.Identity.GetUserId();
+            var result = db.Contacts.Where(c => c.Id == guid && c.AspNetUsersId == currentUser)
+                .Select(x => new ShowContactViewModel
+                {
+                    Name = x.Name,
+                    Email = x.Email,
+                    MobilePhone = x.MobilePhone,
+                    WorkPhone = x.WorkPhone
+                }).First();
+            return View(result);
+        }
 
-
-            return View();
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public ActionResult Edit(Guid guid, ShowContactViewModel model)
+        {
+            var currentUser = User.Identity.GetUserId();
+            var result = db.Contacts.First(c => c.Id == guid && c.AspNetUsersId == currentUser);
+            result.Name = model.Name;
+            result.Email = model.Email;
+            result.MobilePhone = model.MobilePhone;
+            result.WorkPhone = model.WorkPhone;
+            db.SaveChanges();
+            return RedirectToAction("Show");
         }
     }
 }

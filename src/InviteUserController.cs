@@ -19,7 +19,7 @@ namespace CRMExam.Controllers
                 if (user != null)
                 {
                     model.Guid = id;
-                    model.CustomerId = user.CustomerId.Value;
+                    model.CustomerId = user.CustomerId;
                     return View(model);
                 }
                 else
