@@ -1,5 +1,5 @@
 #!/bin/bash
-# Builds the site, (re)loads the database and serves http://localhost:8080: fastcgi-mono-server4 behind nginx.
+# Builds, loads the database afresh, serves http://localhost:8080.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$root/src" -v q -nologo
@@ -7,7 +7,7 @@ service mariadb start > /tmp/crm-mariadb.log 2>&1
 mariadb -e "SET GLOBAL old_mode='NO_NULL_COLLATION_IDS'; DROP DATABASE IF EXISTS crm; CREATE DATABASE crm;
   CREATE USER IF NOT EXISTS crm@localhost IDENTIFIED BY 'crm'; GRANT ALL ON crm.* TO crm@localhost;"
 mariadb crm < "$root/db/crm.sql"
-mkdir -p /tmp/crm-mail
+rm -rf /tmp/crm-mail; mkdir /tmp/crm-mail
 cat > /tmp/crm-nginx.conf <<CONF
 events {}
 pid /tmp/crm-nginx.pid;
@@ -34,13 +34,11 @@ http {
   }
 }
 CONF
-pkill -f fastcgi-mono-server4 || true
-nginx -c /tmp/crm-nginx.conf -s stop 2>/dev/null || true
-sleep 1
+pkill -f "fastcgi-mono-server4|crm-nginx" && sleep 1
 setsid fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 > /tmp/crm-mono.log 2>&1 < /dev/null &
 nginx -c /tmp/crm-nginx.conf
 for i in $(seq 120); do
-  curl -s -o /dev/null -w '%{http_code}' http://localhost:8080/Account/Login | grep -q 200 && echo "serving http://localhost:8080" && exit 0
+  curl -sfo /dev/null http://localhost:8080/Account/Login && echo "serving http://localhost:8080" && exit 0
   sleep 2
 done
 echo "the site did not start: see /tmp/crm-mono.log" >&2

@@ -1,4 +1,5 @@
 using Microsoft.AspNet.Identity;
+using Microsoft.AspNet.SignalR;
 using MVCExam.Models;
 using System.Web.Mvc;
 
@@ -17,6 +18,15 @@ namespace CRMExam.Controllers
 
 
             return PartialView("_Chat", model);
+        }
+    }
+
+    [Microsoft.AspNet.SignalR.Authorize]
+    public class ChatHub : Hub
+    {
+        public void Send(string message)
+        {
+            Clients.All.addMessage(Context.User.Identity.Name, message);
         }
     }
 }

@@ -28,8 +28,8 @@ namespace CRMExam.Helpers
 
         private class AlertResult : ActionResult
         {
-            public ActionResult Result { get; set; }
-            public string Message { get; set; }
+            public ActionResult Result;
+            public string Message;
 
             public override void ExecuteResult(ControllerContext context)
             {
