@@ -14,7 +14,7 @@ post x /Account/Login "Email=admin@crm.example&Password=bad"; ok "wrong password
 post a /Account/Login "Email=admin@crm.example&Password=Admin123!"; get a /; ok "admin signs in to the companies" 'has Northwind'
 post u /Account/Login "Email=user@crm.example&Password=User123!"
 
-post a /Company/Details/$co "Id=$co&Name=Northwind&City=Oslo&Phone=12345"; get a /Company/Details/$co; ok "company saved with alert" 'has Huge && has Oslo'
+post a /Company/Details/$co "Name=Northwind&City=Oslo&Phone=12345"; get a "${r##* $B}"; ok "company saved with alert" 'has Huge && has Oslo'
 get a /Company/Details/$co; ok "alert shows once" '! has Huge'
 curl -s -b $J/a -d "City=Rome" $B/Company/Details/$co >/dev/null; ok "save without token refused" '[[ $(sql "select City from Companies") == Oslo ]]'
 

@@ -11,7 +11,7 @@ namespace CRMExam.Models
 
     public class CompanyViewModel
     {
-        [HiddenInput(DisplayValue = false)]
+        [ScaffoldColumn(false)]
         public Guid Id { get; set; }
         [ScaffoldColumn(false)]
         public Guid? CustomerId { get; set; }
