@@ -21,6 +21,7 @@ namespace CRMExam.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Admin(AdministratorViewModels model)
         {
             // The new Guid is both the invitation's key and the last segment of the registration

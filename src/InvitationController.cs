@@ -9,7 +9,7 @@ namespace CRMExam.Controllers
     {
         public IHttpActionResult Get(string id)
         {
-            if (id == "password")
+            if (id == ConfigurationManager.AppSettings["InvitationPassword"])
             {
                 try
                 {
@@ -29,7 +29,7 @@ namespace CRMExam.Controllers
                 }
                 catch (Exception)
                 {
-                    return NotFound();
+                    return InternalServerError();
                 }
             }
             else

@@ -25,6 +25,7 @@ ok "contact edit saved" '[[ $(sql "select MobilePhone from Contacts where Name=\
 
 post a /Administrator/Admin "Email=new@x.example"; g=$(grep -oh 'Invite/[^>]*' /tmp/crm-mail/*.eml | cut -d/ -f2)
 ok "invitation stored and mailed" '[[ $g && $(sql "select CustomerId from InvitedUsers where Id=\"$g\"") ]]'
+curl -s -b $J/a -d "Email=z@x.example" $B/Administrator/Admin >/dev/null; ok "invite without token refused" '! grep -q z@x /tmp/crm-mail/*'
 get u /Administrator/Admin; ok "invite needs Admin" '! has 200'
 get x /api/Invitation/password; ok "API invites" 'has "\"Url\":\"$B/InviteUser/Invite/"'
 get x /api/Invitation/other; ok "API 404 otherwise" 'has 404'
