@@ -27,21 +27,21 @@ namespace CRMExam.Controllers
             // The new Guid is both the invitation's key and the last segment of the registration
             // link, so the stored row and the emailed link always match.
             Guid guid = Guid.NewGuid();
-            var currentUser = User.Identity.GetUserId();
+            var currentUserId = User.Identity.GetUserId();
             string customerLogoPicture = "";
             var urlToPageForEnable = ConfigurationManager.AppSettings["HostServer"] + "/InviteUser/Invite/" + guid;
 
             using (var db = new CRMExam1Entities())
             {
-                var customer = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUser);
-                customerLogoPicture = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUser).Customer.PictureLogoUrl;
+                var user = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUserId);
+                customerLogoPicture = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUserId).Customer.PictureLogoUrl;
 
                 // The invitation is tied to the inviting administrator's customer, so the invited
                 // user joins that company.
                 db.InvitedUsers.Add(new InvitedUser()
                 {
                     Id = guid,
-                    CustomerId = customer.CustomerId
+                    CustomerId = user.CustomerId
                 });
 
                 // Saving happens before the email is sent; if sending fails, the invitation row

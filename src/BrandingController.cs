@@ -18,9 +18,9 @@ namespace CRMExam.Controllers
             {
                 using (var db = new CRMExam1Entities())
                 {
-                    var currentUser = User.Identity.GetUserId();
+                    var currentUserId = User.Identity.GetUserId();
 
-                    var myCustomer = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUser).Customer;
+                    var myCustomer = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUserId).Customer;
 
                     var cookie = new HttpCookie("branding", myCustomer.PictureBackgroundUrl);
                     // The cookie lasts 365 days from the server's local time.

@@ -24,34 +24,33 @@ namespace CRMExam.Controllers
         {
             List<CalendarViewModel> events = new List<CalendarViewModel>();
 
-            var currentUser = User.Identity.GetUserId();
+            var currentUserId = User.Identity.GetUserId();
             // Only meetings joined to the current user through AspNetUserMeetings are returned.
-            var aspnetusermeetings = db.AspNetUserMeetings.Where(m => m.AspNetUserId == currentUser).ToList();
+            var userMeetings = db.AspNetUserMeetings.Where(m => m.AspNetUserId == currentUserId).ToList();
             var meetings = new List<Meeting>();
 
-            foreach (var uid in aspnetusermeetings)
+            foreach (var userMeeting in userMeetings)
             {
-                meetings.Add(uid.Meeting);
+                meetings.Add(userMeeting.Meeting);
             }
             
             foreach (var meeting in meetings)
             {
-                var events2 = new CalendarViewModel
+                var calendarEvent = new CalendarViewModel
                 {
                     id = meeting.Id.ToString(),
                     title = "\n" + meeting.Subject,
                     start = meeting.StartTime.ToString(),
                     end = meeting.EndTime.ToString(),
                     allDay = false,
-                    url = "/Meeting/Details/" + meeting.Id.ToString()
+                    url = "/Meeting/Details/" + meeting.Id
                 };
-                events.Add(events2);
+                events.Add(calendarEvent);
             }
 
 
-            var rows = events.ToArray();
             // MVC refuses JSON on GET unless AllowGet is given.
-            return Json(rows, JsonRequestBehavior.AllowGet);
+            return Json(events, JsonRequestBehavior.AllowGet);
         }
     }
 }

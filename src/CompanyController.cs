@@ -37,11 +37,11 @@ namespace CRMExam.Controllers
 
         public ActionResult Details(Guid id)
         {
-            string m = "";
+            string message = "";
             // An empty id sets the "updated" message shown after a save.
             if (id == Guid.Empty)
             {
-                m = "Your changes have been updated!";
+                message = "Your changes have been updated!";
             }
             var currentUserId = User.Identity.GetUserId();
             var currentUser = db.AspNetUsers.FirstOrDefault(u => u.Id == currentUserId);
@@ -58,7 +58,7 @@ namespace CRMExam.Controllers
             company.StreetName = result.StreetName;
             company.ZipCode = result.ZipCode;
 
-            company.Message = m;
+            company.Message = message;
             return View(company);
         }
 

@@ -15,10 +15,10 @@ namespace CRMExam.Controllers
 
         public ActionResult Show()
         {
-            var currentUser = User.Identity.GetUserId();
+            var currentUserId = User.Identity.GetUserId();
             // Only contacts owned by the signed-in user are listed. The query runs when the view
             // enumerates it.
-            var result = db.Contacts.Where(c => c.AspNetUsersId == currentUser)
+            var result = db.Contacts.Where(c => c.AspNetUsersId == currentUserId)
                 .Select(x => new ShowContactViewModel
                 {
                     Id = x.Id,
@@ -45,12 +45,12 @@ namespace CRMExam.Controllers
         public ActionResult Create(CreateContactsViewModel model)
         {
 
-            var currentUser = User.Identity.GetUserId();
+            var currentUserId = User.Identity.GetUserId();
             // The owner is always the signed-in user. Only Name and Email come from the form, and
             // the other fields stay unset.
             var newContact = new Contact {
                 Id = Guid.NewGuid(),
-                AspNetUsersId = currentUser,
+                AspNetUsersId = currentUserId,
                 Name = model.Name,
                 Email = model.Email
             };
@@ -63,8 +63,8 @@ namespace CRMExam.Controllers
 
         public ActionResult Edit(Guid guid)
         {
-            var currentUser = User.Identity.GetUserId();
-            var result = db.Contacts.Where(c => c.Id == guid && c.AspNetUsersId == currentUser)
+            var currentUserId = User.Identity.GetUserId();
+            var result = db.Contacts.Where(c => c.Id == guid && c.AspNetUsersId == currentUserId)
                 .Select(x => new ShowContactViewModel
                 {
                     Name = x.Name,
@@ -79,8 +79,8 @@ namespace CRMExam.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(Guid guid, ShowContactViewModel model)
         {
-            var currentUser = User.Identity.GetUserId();
-            var result = db.Contacts.First(c => c.Id == guid && c.AspNetUsersId == currentUser);
+            var currentUserId = User.Identity.GetUserId();
+            var result = db.Contacts.First(c => c.Id == guid && c.AspNetUsersId == currentUserId);
             result.Name = model.Name;
             result.Email = model.Email;
             result.MobilePhone = model.MobilePhone;

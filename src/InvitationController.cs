@@ -13,17 +13,17 @@ namespace CRMExam.Controllers
             {
                 try
                 {
-                    Guid g = Guid.NewGuid();
-                    using (CRMExam1Entities ex = new CRMExam1Entities())
+                    Guid guid = Guid.NewGuid();
+                    using (CRMExam1Entities db = new CRMExam1Entities())
                     {
-                        ex.InvitedUsers.Add(new InvitedUser() { Id = g });
-                        ex.SaveChanges();
+                        db.InvitedUsers.Add(new InvitedUser() { Id = guid });
+                        db.SaveChanges();
                     }
 
                     var invite = new UserInvitation()
                     {
                         Message = "We welcome you to register as a new user, just paste the link url into a browser",
-                        Url = ConfigurationManager.AppSettings["HostServer"] + "/InviteUser/Invite/" + g.ToString()
+                        Url = ConfigurationManager.AppSettings["HostServer"] + "/InviteUser/Invite/" + guid
                     };
                     return Ok(invite);
                 }

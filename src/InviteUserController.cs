@@ -13,9 +13,9 @@ namespace CRMExam.Controllers
         public ActionResult Invite(Guid id)
         {
             RegisterViewModel model = new RegisterViewModel();
-            using (var c = new CRMExam1Entities())
+            using (var db = new CRMExam1Entities())
             {
-                var user = c.InvitedUsers.FirstOrDefault(i => i.Id == id);
+                var user = db.InvitedUsers.FirstOrDefault(i => i.Id == id);
                 if (user != null)
                 {
                     model.Guid = id;
